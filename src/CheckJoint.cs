@@ -112,7 +112,10 @@ public class CheckJoint : MonoBehaviour
             }
             // Closing the doors and checking the save point happen only when UIcontrols.Obj
             // exists.
-            _Engineref.Dooranimator.SetTrigger("Doorclose");
+            if(_Engineref.Dooranimator)
+            {
+                _Engineref.Dooranimator.SetTrigger("Doorclose");
+            }
             _Engineref.ResetDragValues();
             UIcontrols.Obj.IsPassengersGettingIntoTrain = false;
             UIcontrols.Obj._passengerstext.gameObject.SetActive(false);

@@ -56,6 +56,16 @@ public class JobTests
 	}
 
 	[Fact]
+	public void CouplingWithoutDoorsEndsBoarding()
+	{
+		var s = Play();
+		s.Engine.Dooranimator = null;
+		Couple(s);
+		Host.Run(2);
+		Assert.Equal(s.Engine.transform.position, s.Engine.Savepoint);
+	}
+
+	[Fact]
 	public void OnlyPassengersOfTheLevelBoard()
 	{
 		var s = Play();
