@@ -10,7 +10,7 @@ public class CheckJunction : MonoBehaviour
     public Collider Disablecollider;
     public Collider rightCollider;
     public Collider leftCollider;
-    [UnityEngine.HideInInspector]
+    [HideInInspector]
     public bool IsTutorial;
     public Direction _Directionref;
     [SerializeField]
