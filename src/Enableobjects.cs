@@ -10,10 +10,10 @@ public class Enableobjects : MonoBehaviour {
 	void OnEnable(){
 
 		// The first object appears after Starttimedelay, then one more every Timedelay seconds.
-		Invoke("Enaleobjectnow",Starttimedelay);
+		Invoke("Enableobjectnow",Starttimedelay);
 
 	}
-	void Enaleobjectnow(){
+	void Enableobjectnow(){
 
 		if (count < Allobjs.Length) {
 		
@@ -21,7 +21,7 @@ public class Enableobjects : MonoBehaviour {
 			// Count is never reset, so re-enabling continues from where it stopped rather than
 			// starting over.
 			count++;
-			Invoke("Enaleobjectnow",Timedelay);
+			Invoke("Enableobjectnow",Timedelay);
 		
 		
 		}
